@@ -12,7 +12,7 @@ namespace Upitnik
     {
         
         StreamWriter pisac;
-        bool bul = true;
+        bool prviUlazak = true;
         public MainWindow()
         {
             InitializeComponent();
@@ -140,10 +140,10 @@ namespace Upitnik
         private void Grid_MouseEnter(object sender, MouseEventArgs e)
         {
             // Makes the privacy notice appear only on the first mouse entry.
-            if(bul)
+            if(prviUlazak)
             {
                 MessageBox.Show("Vaši odgovori se neće nigde obljavljivati i koristiće se samo radi statistike", "Podsetnik");
-                bul = false;
+                prviUlazak = false;
             }
         }
     }
